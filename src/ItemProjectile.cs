@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemProjectile : MonoBehaviour
+{
+	public ItemId itemId;
+}
