@@ -93,7 +93,7 @@ public class FPSMode : MonoBehaviour
 		if (hit.gameObject.layer == _waterLayer)
 		{
 			fpsController.m_WalkSpeed = _originalWalkSpeed * 0.333f;
-			fpsController.m_RunSpeed = _originalWalkSpeed * 0.333f;
+			fpsController.m_RunSpeed = _originalRunSpeed * 0.333f;
 			fpsController.m_JumpSpeed = _originalJumpSpeed * 0.333f;
 			fpsController.m_GravityMultiplier = _originalGravityMultiplier * 0.333f;
 			// A null island means the player is in water; "setIsle" is sent only when the island

@@ -34,7 +34,7 @@ public class FPSModeTests
 		Dispatch.Listen("setIsle", e => isle = e.value);
 		void Hit(int layer) => fps.gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = new GameObject("Isle") { layer = layer } });
 		Hit(4);
-		Assert.Equal((5 * 0.333f, 5 * 0.333f, 10 * 0.333f, 2 * 0.333f), (c.m_WalkSpeed, c.m_RunSpeed, c.m_JumpSpeed, c.m_GravityMultiplier));
+		Assert.Equal((5 * 0.333f, 10 * 0.333f, 10 * 0.333f, 2 * 0.333f), (c.m_WalkSpeed, c.m_RunSpeed, c.m_JumpSpeed, c.m_GravityMultiplier));
 		Hit(8);
 		Assert.Equal((5f, 10f, 10f, 2f, "Isle"), (c.m_WalkSpeed, c.m_RunSpeed, c.m_JumpSpeed, c.m_GravityMultiplier, isle));
 	}
