@@ -4,7 +4,7 @@ public class BoatMode : MonoBehaviour
 {
 	public void TurnOn(Quaternion rotation)
 	{
-		base.gameObject.SetActive(value: true);
+		base.gameObject.SetActive(true);
 		base.transform.rotation = rotation;
 	}
 }

@@ -65,7 +65,7 @@ public class FPSMode : MonoBehaviour
 	{
 		// A destroyed Unity object tests false, so only one projectile can exist until the
 		// previous one is destroyed.
-		if ((bool)_lastProjectile)
+		if (_lastProjectile)
 		{
 			return;
 		}
@@ -120,11 +120,11 @@ public class FPSMode : MonoBehaviour
 
 	public void TurnOn(Vector3 pos, Quaternion rotation)
 	{
-		base.gameObject.SetActive(value: true);
+		base.gameObject.SetActive(true);
 		base.transform.position = pos;
 		base.transform.rotation = rotation;
 		fpsController.ResetView(rotation);
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		// Casts down from 10 units above and 3 ahead, reaching 50 units, so the player lands on
 		// terrain ahead of the spawn point.
 		Vector3 origin = base.transform.TransformPoint(new Vector3(0f, 10f, 3f));
@@ -141,7 +141,7 @@ public class FPSMode : MonoBehaviour
 
 	public void TurnOff()
 	{
-		base.gameObject.SetActive(value: false);
+		base.gameObject.SetActive(false);
 	}
 
 	private void OnSetEquipped(Dispatch.Event evt)
