@@ -146,16 +146,15 @@ public class FPSMode : MonoBehaviour
 
 	private void OnSetEquipped(Dispatch.Event evt)
 	{
-		ItemId original = (ItemId)evt.value;
-		equippedItemId = original;
+		equippedItemId = (ItemId)evt.value;
 	}
 
 	private void OnItemRemoved(Dispatch.Event evt)
 	{
 		ItemId itemId = (ItemId)evt["itemId"];
-		int num = (int)evt["count"];
+		int count = (int)evt["count"];
 		// Clears the equipped item only once its last unit is removed.
-		if (itemId == equippedItemId && num <= 0)
+		if (itemId == equippedItemId && count <= 0)
 		{
 			equippedItemId = ItemId.None;
 		}
